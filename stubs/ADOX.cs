@@ -200,7 +200,8 @@ namespace ADOX
             string strTable = "[" + m_table.Name + "]";
             string strOld = "[" + this.Name + "_OLD]";
             string strType = this.GetSqlType().Replace(" DEFAULT 0", "");
-            string strValue = (objValue is string) ? "'" + objValue + "'" : Convert.ToInt32(objValue).ToString();
+            // The code sets numbers and Yes/No values only.
+            string strValue = Convert.ToInt32(objValue).ToString();
 
             m_table.m_catalog.Execute("ALTER TABLE " + strTable + " RENAME COLUMN [" + this.Name + "] TO " + strOld);
             m_table.m_catalog.Execute("ALTER TABLE " + strTable + " ADD COLUMN [" + this.Name + "] " + strType + " DEFAULT " + strValue);

@@ -106,6 +106,7 @@ namespace System.Data.OleDb
             }
         }
 
+        // Each execution already disposes its own SQLite command.
         public void Dispose()
         {
         }
