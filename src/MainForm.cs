@@ -203,7 +203,8 @@ namespace DrareNix
                 }
                 finally
                 {
-                    if (objConnection != null)
+                    // A connection that did not open is not closed: ADO refuses that.
+                    if ((objConnection != null) && (objConnection.State == (int)ADODB.ObjectStateEnum.adStateOpen))
                     {
                         objConnection.Close();
                     }
@@ -307,7 +308,8 @@ namespace DrareNix
             }
             finally
             {
-                if (objConnection != null)
+                // A connection that did not open is not closed: ADO refuses that.
+                if ((objConnection != null) && (objConnection.State == (int)ADODB.ObjectStateEnum.adStateOpen))
                 {
                     objConnection.Close();
                 }
@@ -439,7 +441,8 @@ namespace DrareNix
             }
             finally
             {
-                if (objConnection != null)
+                // A connection that did not open is not closed: ADO refuses that.
+                if ((objConnection != null) && (objConnection.State == (int)ADODB.ObjectStateEnum.adStateOpen))
                 {
                     objConnection.Close();
                 }

@@ -41,8 +41,10 @@ namespace System.Data.OleDb
                 throw new InvalidOperationException("Could not find file '" + m_strDataSource + "'.");
             }
 
-            m_sqlConnection = new SqliteConnection("Data Source=" + m_strDataSource);
-            m_sqlConnection.Open();
+            // A file that is not a database fails here, and the connection stays closed.
+            SqliteConnection sqlConnection = new SqliteConnection("Data Source=" + m_strDataSource);
+            sqlConnection.Open();
+            m_sqlConnection = sqlConnection;
         }
 
         public void Close()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace DrareNix.Tests
@@ -87,6 +88,12 @@ namespace DrareNix.Tests
                 Assert.False((bool)Site.Call(form, "CreateAccessTable", objArgs));
                 Assert.StartsWith("The Table 'DO_OTHER' is UNDEFINED!", (string)objArgs[2]);
                 Assert.Empty(Site.Rows("New.mdb", "SELECT name FROM sqlite_master"));
+
+                // A file that does not open gives its own message, not an error from the close.
+                File.WriteAllText("Corrupt.mdb", "This is not a database file.");
+                objArgs = new object[] { "Corrupt.mdb", "T_PROPERTIES", null };
+                Assert.False((bool)Site.Call(form, "IsAccessTableExists", objArgs));
+                Assert.Contains("not a database", (string)objArgs[2]);
 
                 Site.Execute(Site.WIZARD, "DELETE FROM T_PROPERTIES");
                 objArgs = new object[] { Site.WIZARD, Site.WIZARD_SITE, null };
