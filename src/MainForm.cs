@@ -577,7 +577,8 @@ namespace DrareNix
                     }
                 }
             }
-            else
+            // A read that failed keeps its own message.
+            else if (string.IsNullOrEmpty(strError) == true)
             {
                 strError = "The table '" + strPropertyTable + "' is EMPTY! Please contact Solnovan for assistance.";
             }
