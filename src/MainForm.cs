@@ -591,7 +591,7 @@ namespace DrareNix
         /// by list ID. It runs in three passes: site lists, then default lists with their T_LIST
         /// property link, then the write. The write deletes rows whose lists are gone, inserts new
         /// lists, and updates names, origin IDs and VISABLE. It keeps REPLACE and REFRESH as the
-        /// user set them.
+        /// user set them. When a read pass fails, it returns false before the write.
         /// </summary>
         private bool UpdateDoLists(string strDbWizardFilePathAndName, string strDbWizardSiteFilePathAndName,
             string strEditorSFilePathAndName, string strEditorDFilePathAndName,
@@ -630,7 +630,7 @@ namespace DrareNix
                         int iID = Convert.ToInt32(readerEditorS[0]);
                         string strName = readerEditorS[1].ToString();
                         // Convert.ToInt32 throws on a null ID or GR_LIST. That ends this pass
-                        // through the catch below, keeping the rows read so far.
+                        // through the catch below, and DO_LISTS is then not written.
                         int iGRList = Convert.ToInt32(readerEditorS[2]);
                         string strError1 = "";
 
@@ -680,8 +680,8 @@ namespace DrareNix
             }
             catch (Exception ex)
             {
-                // A failure here is recorded in strError but does not stop the default pass or the
-                // write pass. The return value reflects only the write pass.
+                // A failure here is recorded in strError; the default pass still runs, but the
+                // write pass does not.
                 strError = ex.Message;
             }
             finally
@@ -805,6 +805,13 @@ namespace DrareNix
                 {
                     connEditorD.Close();
                 }
+            }
+
+            // A pass that failed leaves lists out of dcDoLists, and the write would delete their
+            // rows, so DO_LISTS is left as it is.
+            if (string.IsNullOrEmpty(strError) == false)
+            {
+                return false;
             }
 
             System.Data.OleDb.OleDbConnection connSite = new System.Data.OleDb.OleDbConnection(

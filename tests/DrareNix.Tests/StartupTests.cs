@@ -68,6 +68,23 @@ namespace DrareNix.Tests
             }
         }
 
+        // A LIST row that cannot be read fails the sync and leaves DO_LISTS as it was.
+        [Fact]
+        public void UpdateDoListsWritesNothingWhenAListCannotBeRead()
+        {
+            using (new Site())
+            using (MainForm form = new MainForm())
+            {
+                Site.Execute(Site.EDITOR, "UPDATE LIST SET GR_LIST = NULL WHERE ID = 11");
+                List<string> listBefore = Site.Rows(Site.WIZARD_SITE, "SELECT * FROM DO_LISTS ORDER BY ID");
+                object[] objArgs = { Site.WIZARD, Site.WIZARD_SITE, Site.EDITOR, Site.DEFAULT_EDITOR, null };
+
+                Assert.False((bool)Site.Call(form, "UpdateDoLists", objArgs));
+                Assert.NotEmpty((string)objArgs[4]);
+                Assert.Equal(listBefore, Site.Rows(Site.WIZARD_SITE, "SELECT * FROM DO_LISTS ORDER BY ID"));
+            }
+        }
+
         [Fact]
         public void ChecksOfTheWizardDatabasesFailWithTheirMessage()
         {
