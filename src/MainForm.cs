@@ -1516,11 +1516,14 @@ namespace DrareNix
             bool bRet = false;
             strError = "";
 
-            // Each loader resets strError. A loader that fails returns an empty dictionary, and
-            // the loop then has nothing of that kind to write.
+            // A loader that fails returns an empty dictionary, and the loop then has nothing of
+            // that kind to write. Its message is kept, and the method returns false.
+            string strError1 = "";
+            string strError2 = "";
             IDictionary<int, DO_ENABLE> dcDoEnable = this.GetDoEnableData(strDbWizardSiteFilePathAndName, out strError);
-            IDictionary<int, IList<string>> dcTDisplay = this.GetTDisplayData(strDbWizardFilePathAndName, out strError);
-            IDictionary<int, IList<string>> dcTQuantity = this.GetTQuantityData(strDbWizardFilePathAndName, out strError);
+            IDictionary<int, IList<string>> dcTDisplay = this.GetTDisplayData(strDbWizardFilePathAndName, out strError1);
+            IDictionary<int, IList<string>> dcTQuantity = this.GetTQuantityData(strDbWizardFilePathAndName, out strError2);
+            strError = (strError + " " + strError1 + " " + strError2).Trim();
 
             System.Data.OleDb.OleDbConnection connDatabaseS = new System.Data.OleDb.OleDbConnection(
                 "Provider=Microsoft.Jet.OLEDB.4.0;Data source=" + strDatabaseSFilePathAndName);
@@ -1590,7 +1593,7 @@ namespace DrareNix
                     }
                 }
 
-                bRet = true;
+                bRet = string.IsNullOrEmpty(strError);
             }
             catch (Exception ex)
             {
