@@ -1628,15 +1628,15 @@ namespace DrareNix
         /// Editor.mdb, copying rows from the default Editor.mdb. It then sets HIDE from the linked
         /// property's ENABLE flag. Entries come from GetDoListsData, so only the site/default
         /// flags, REPLACE, REFRESH and VISABLE are known here, not the names. Returns true once
-        /// every entry has been processed.
+        /// every entry has been processed, and false with strError on any error.
         /// </summary>
         private bool UpdateSiteList(string strDbWizardSiteFilePathAndName,
             string strEditorDFilePathAndName, string strEditorSFilePathAndName,
             out string strError)
         {
             strError = "";
-            // On a read failure this is empty with strError set, and the loop below writes
-            // nothing.
+            // On a read failure this is empty with strError set, the loop below writes nothing,
+            // and the method returns false.
             IDictionary<int, DO_LISTS> dcDoLists = this.GetDoListsData(strDbWizardSiteFilePathAndName, out strError);
 
             System.Data.OleDb.OleDbConnection connProperty = new System.Data.OleDb.OleDbConnection(
@@ -1647,346 +1647,371 @@ namespace DrareNix
                 "Provider=Microsoft.Jet.OLEDB.4.0;Data source=" + strEditorSFilePathAndName);
             System.Data.OleDb.OleDbDataReader readerDefaultEditor = null;
 
-            // The three connections stay open for the whole loop; every command below runs on one
-            // of them.
-            connProperty.Open();
-            connDefaultEditor.Open();
-            connSiteEditor.Open();
+            bool bRet = false;
 
-            foreach (KeyValuePair<int, DO_LISTS> item in dcDoLists)
+            try
             {
-                DO_LISTS doLists = item.Value;
+                // The three connections stay open for the whole loop; every command below runs on one
+                // of them.
+                connProperty.Open();
+                connDefaultEditor.Open();
+                connSiteEditor.Open();
 
-                // REPLACE takes precedence over REFRESH. With REPLACE, a list in both Editor.mdb
-                // files is overwritten from the default. A list only in the default is inserted
-                // into the site, and one only in the site is deleted from it.
-                if (doLists.m_bReplace == true)
+                foreach (KeyValuePair<int, DO_LISTS> item in dcDoLists)
                 {
-                    if ((doLists.m_bDefault == true) && (doLists.m_bSite == true))
+                    DO_LISTS doLists = item.Value;
+
+                    // REPLACE takes precedence over REFRESH. With REPLACE, a list in both Editor.mdb
+                    // files is overwritten from the default. A list only in the default is inserted
+                    // into the site, and one only in the site is deleted from it.
+                    if (doLists.m_bReplace == true)
                     {
-                        System.Data.OleDb.OleDbCommand objCommandDefault = new System.Data.OleDb.OleDbCommand(
-                            "SELECT TOP 1 [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST] WHERE ID = @ID;", connDefaultEditor);
-                        objCommandDefault.Parameters.AddWithValue("@ID", item.Key);
-                        // This reads the default's row for this list ID. When the default has no
-                        // such row, nothing is written for the entry.
-                        System.Data.OleDb.OleDbDataReader reader = objCommandDefault.ExecuteReader();
-
-                        if ((reader != null) && (reader.HasRows == true) && (reader.Read() == true))
+                        if ((doLists.m_bDefault == true) && (doLists.m_bSite == true))
                         {
-                            //SELECT [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST]
-                            string strName = "";
-                            string strNameFrench = "";
-                            string strGR_List_BracketSql = "";
-                            string strDLG_List_BracketSql = "";
-                            object objGroup = null;
-                            int iGR_List = 0;
-                            int iDLG_List = 0;
-                            bool bLive = false;
-                            bool bHide = false;
+                            System.Data.OleDb.OleDbCommand objCommandDefault = new System.Data.OleDb.OleDbCommand(
+                                "SELECT TOP 1 [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST] WHERE ID = @ID;", connDefaultEditor);
+                            objCommandDefault.Parameters.AddWithValue("@ID", item.Key);
+                            // This reads the default's row for this list ID. When the default has no
+                            // such row, nothing is written for the entry.
+                            System.Data.OleDb.OleDbDataReader reader = objCommandDefault.ExecuteReader();
 
-                            if (reader[0] != DBNull.Value)
+                            if ((reader != null) && (reader.HasRows == true) && (reader.Read() == true))
                             {
-                                strName = System.Convert.ToString(reader[0]);
-                            }
-                            if (reader[1] != DBNull.Value)
-                            {
-                                // GR_LIST and DLG_ID are written only when the default's value is
-                                // not null; a null there leaves the site row's current value in
-                                // place.
-                                strGR_List_BracketSql = ",[GR_LIST]=@GR_LIST";
-                                iGR_List = System.Convert.ToInt32(reader[1]);
-                            }
-                            if (reader[2] != DBNull.Value)
-                            {
-                                strDLG_List_BracketSql = ",[DLG_ID]=@DLG_ID";
-                                iDLG_List = System.Convert.ToInt32(reader[2]);
-                            }
-                            if (reader[5] != DBNull.Value)
-                            {
-                                strNameFrench = System.Convert.ToString(reader[5]);
-                            }
-                            // GROUPS is passed through as read, so a null in the default is copied
-                            // as null. LIVE and HIDE go through Convert.ToBoolean, which throws on
-                            // a null value.
-                            objGroup = reader[3];
-                            bLive = System.Convert.ToBoolean(reader[4]);
-                            bHide = System.Convert.ToBoolean(reader[6]);
+                                //SELECT [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST]
+                                string strName = "";
+                                string strNameFrench = "";
+                                string strGR_List_BracketSql = "";
+                                string strDLG_List_BracketSql = "";
+                                object objGroup = null;
+                                int iGR_List = 0;
+                                int iDLG_List = 0;
+                                bool bLive = false;
+                                bool bHide = false;
 
-                            string strSql = "UPDATE [LIST] SET [NAME]=@NAME";
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                strSql += strGR_List_BracketSql;
+                                if (reader[0] != DBNull.Value)
+                                {
+                                    strName = System.Convert.ToString(reader[0]);
+                                }
+                                if (reader[1] != DBNull.Value)
+                                {
+                                    // GR_LIST and DLG_ID are written only when the default's value is
+                                    // not null; a null there leaves the site row's current value in
+                                    // place.
+                                    strGR_List_BracketSql = ",[GR_LIST]=@GR_LIST";
+                                    iGR_List = System.Convert.ToInt32(reader[1]);
+                                }
+                                if (reader[2] != DBNull.Value)
+                                {
+                                    strDLG_List_BracketSql = ",[DLG_ID]=@DLG_ID";
+                                    iDLG_List = System.Convert.ToInt32(reader[2]);
+                                }
+                                if (reader[5] != DBNull.Value)
+                                {
+                                    strNameFrench = System.Convert.ToString(reader[5]);
+                                }
+                                // GROUPS is passed through as read, so a null in the default is copied
+                                // as null. LIVE and HIDE go through Convert.ToBoolean, which throws on
+                                // a null value.
+                                objGroup = reader[3];
+                                bLive = System.Convert.ToBoolean(reader[4]);
+                                bHide = System.Convert.ToBoolean(reader[6]);
+
+                                string strSql = "UPDATE [LIST] SET [NAME]=@NAME";
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    strSql += strGR_List_BracketSql;
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    strSql += strDLG_List_BracketSql;
+                                }
+                                strSql += ",[GROUPS]=@GROUPS,[LIVE]=@LIVE,[NAME_FRA]=@NAME_FRA,[HIDE]=@HIDE WHERE ID=@ID;";
+                                System.Data.OleDb.OleDbCommand objCommandSite = new System.Data.OleDb.OleDbCommand(strSql, connSiteEditor);
+                                objCommandSite.Parameters.AddWithValue("@NAME", strName);
+                                // GR_LIST and DLG_ID parameters are added only when their SET parts
+                                // were appended, so the positional order stays in step with the SQL
+                                // text.
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    objCommandSite.Parameters.AddWithValue("@GR_LIST", iGR_List);
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    objCommandSite.Parameters.AddWithValue("@DLG_ID", iDLG_List);
+                                }
+                                objCommandSite.Parameters.AddWithValue("@GROUPS", objGroup);
+                                objCommandSite.Parameters.AddWithValue("@LIVE", bLive);
+                                objCommandSite.Parameters.AddWithValue("@NAME_FRA", strNameFrench);
+                                objCommandSite.Parameters.AddWithValue("@HIDE", bHide);
+                                objCommandSite.Parameters.AddWithValue("@ID", item.Key);
+                                objCommandSite.ExecuteNonQuery();
                             }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+
+                            if (reader != null)
                             {
-                                strSql += strDLG_List_BracketSql;
+                                reader.Close();
                             }
-                            strSql += ",[GROUPS]=@GROUPS,[LIVE]=@LIVE,[NAME_FRA]=@NAME_FRA,[HIDE]=@HIDE WHERE ID=@ID;";
-                            System.Data.OleDb.OleDbCommand objCommandSite = new System.Data.OleDb.OleDbCommand(strSql, connSiteEditor);
-                            objCommandSite.Parameters.AddWithValue("@NAME", strName);
-                            // GR_LIST and DLG_ID parameters are added only when their SET parts
-                            // were appended, so the positional order stays in step with the SQL
-                            // text.
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                objCommandSite.Parameters.AddWithValue("@GR_LIST", iGR_List);
-                            }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                objCommandSite.Parameters.AddWithValue("@DLG_ID", iDLG_List);
-                            }
-                            objCommandSite.Parameters.AddWithValue("@GROUPS", objGroup);
-                            objCommandSite.Parameters.AddWithValue("@LIVE", bLive);
-                            objCommandSite.Parameters.AddWithValue("@NAME_FRA", strNameFrench);
-                            objCommandSite.Parameters.AddWithValue("@HIDE", bHide);
-                            objCommandSite.Parameters.AddWithValue("@ID", item.Key);
-                            objCommandSite.ExecuteNonQuery();
                         }
-
-                        if (reader != null)
+                        else if ((doLists.m_bDefault == true) && (doLists.m_bSite == false))
                         {
-                            reader.Close();
+                            System.Data.OleDb.OleDbCommand objCommandDefault = new System.Data.OleDb.OleDbCommand(
+                                "SELECT TOP 1 [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST] WHERE ID = @ID;", connDefaultEditor);
+                            objCommandDefault.Parameters.AddWithValue("@ID", item.Key);
+                            System.Data.OleDb.OleDbDataReader reader = objCommandDefault.ExecuteReader();
+                            if ((reader != null) && (reader.HasRows == true) && (reader.Read() == true))
+                            {
+                                //SELECT [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST]
+                                string strName = "";
+                                string strNameFrench = "";
+                                string strGR_List_BracketSql = "";
+                                string strDLG_List_BracketSql = "";
+                                object objGroup = null;
+                                int iGR_List = 0;
+                                int iDLG_List = 0;
+                                bool bLive = false;
+                                bool bHide = false;
+
+                                if (reader[0] != DBNull.Value)
+                                {
+                                    strName = System.Convert.ToString(reader[0]);
+                                }
+                                if (reader[1] != DBNull.Value)
+                                {
+                                    // In the INSERT only the column name is added here. The matching
+                                    // placeholders are appended after the column list, in the same
+                                    // order.
+                                    strGR_List_BracketSql = ",[GR_LIST]";
+                                    iGR_List = System.Convert.ToInt32(reader[1]);
+                                }
+                                if (reader[2] != DBNull.Value)
+                                {
+                                    strDLG_List_BracketSql = ",[DLG_ID]";
+                                    iDLG_List = System.Convert.ToInt32(reader[2]);
+                                }
+                                if (reader[5] != DBNull.Value)
+                                {
+                                    strNameFrench = System.Convert.ToString(reader[5]);
+                                }
+                                objGroup = reader[3];
+                                bLive = System.Convert.ToBoolean(reader[4]);
+                                bHide = System.Convert.ToBoolean(reader[6]);
+
+                                string strSql = "INSERT INTO [LIST] ([ID],[NAME]";
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    strSql += strGR_List_BracketSql;
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    strSql += strDLG_List_BracketSql;
+                                }
+                                strSql += ",[GROUPS],[LIVE],[NAME_FRA],[HIDE]) VALUES (@ID,@NAME";
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    strSql += ",@GR_LIST";
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    strSql += ",@DLG_ID";
+                                }
+                                strSql += ",@GROUPS,@LIVE,@NAME_FRA,@HIDE);";
+                                System.Data.OleDb.OleDbCommand objCommandSite = new System.Data.OleDb.OleDbCommand(strSql, connSiteEditor);
+                                // @ID comes first here because ID is the first column of the INSERT
+                                // list.
+                                objCommandSite.Parameters.AddWithValue("@ID", item.Key);
+                                objCommandSite.Parameters.AddWithValue("@NAME", strName);
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    objCommandSite.Parameters.AddWithValue("@GR_LIST", iGR_List);
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    objCommandSite.Parameters.AddWithValue("@DLG_ID", iDLG_List);
+                                }
+                                objCommandSite.Parameters.AddWithValue("@GROUPS", objGroup);
+                                objCommandSite.Parameters.AddWithValue("@LIVE", bLive);
+                                objCommandSite.Parameters.AddWithValue("@NAME_FRA", strNameFrench);
+                                objCommandSite.Parameters.AddWithValue("@HIDE", bHide);
+                                objCommandSite.ExecuteNonQuery();
+                            }
+
+                            if (reader != null)
+                            {
+                                reader.Close();
+                            }
+                        }
+                        else if ((doLists.m_bDefault == false) && (doLists.m_bSite == true))
+                        {
+                            // Only the site's LIST row is deleted. Its DO_LISTS row, with LIST_ID set
+                            // and DEFAULT_ID 0, is removed by UpdateDoLists on the next sync, once the
+                            // list is gone from both files.
+                            System.Data.OleDb.OleDbCommand objCommand = new System.Data.OleDb.OleDbCommand(
+                                "DELETE FROM LIST WHERE ID = @ID;", connSiteEditor);
+                            objCommand.Parameters.AddWithValue("@ID", item.Key);
+                            objCommand.ExecuteNonQuery();
                         }
                     }
-                    else if ((doLists.m_bDefault == true) && (doLists.m_bSite == false))
+                    else if (doLists.m_bRefresh == true)
                     {
-                        System.Data.OleDb.OleDbCommand objCommandDefault = new System.Data.OleDb.OleDbCommand(
-                            "SELECT TOP 1 [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST] WHERE ID = @ID;", connDefaultEditor);
-                        objCommandDefault.Parameters.AddWithValue("@ID", item.Key);
-                        System.Data.OleDb.OleDbDataReader reader = objCommandDefault.ExecuteReader();
-                        if ((reader != null) && (reader.HasRows == true) && (reader.Read() == true))
+                        // REFRESH only adds lists the site lacks; lists already in the site's
+                        // Editor.mdb are left untouched.
+                        if ((doLists.m_bDefault == true) && (doLists.m_bSite == false))
                         {
-                            //SELECT [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST]
-                            string strName = "";
-                            string strNameFrench = "";
-                            string strGR_List_BracketSql = "";
-                            string strDLG_List_BracketSql = "";
-                            object objGroup = null;
-                            int iGR_List = 0;
-                            int iDLG_List = 0;
-                            bool bLive = false;
-                            bool bHide = false;
+                            System.Data.OleDb.OleDbCommand objCommandDefault = new System.Data.OleDb.OleDbCommand(
+                                "SELECT TOP 1 [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST] WHERE ID = @ID;", connDefaultEditor);
+                            objCommandDefault.Parameters.AddWithValue("@ID", item.Key);
+                            System.Data.OleDb.OleDbDataReader reader = objCommandDefault.ExecuteReader();
+                            if ((reader != null) && (reader.HasRows == true) && (reader.Read() == true))
+                            {
+                                //SELECT [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST]
+                                string strName = "";
+                                string strNameFrench = "";
+                                string strGR_List_BracketSql = "";
+                                string strDLG_List_BracketSql = "";
+                                object objGroup = null;
+                                int iGR_List = 0;
+                                int iDLG_List = 0;
+                                bool bLive = false;
+                                bool bHide = false;
 
-                            if (reader[0] != DBNull.Value)
-                            {
-                                strName = System.Convert.ToString(reader[0]);
-                            }
-                            if (reader[1] != DBNull.Value)
-                            {
-                                // In the INSERT only the column name is added here. The matching
-                                // placeholders are appended after the column list, in the same
-                                // order.
-                                strGR_List_BracketSql = ",[GR_LIST]";
-                                iGR_List = System.Convert.ToInt32(reader[1]);
-                            }
-                            if (reader[2] != DBNull.Value)
-                            {
-                                strDLG_List_BracketSql = ",[DLG_ID]";
-                                iDLG_List = System.Convert.ToInt32(reader[2]);
-                            }
-                            if (reader[5] != DBNull.Value)
-                            {
-                                strNameFrench = System.Convert.ToString(reader[5]);
-                            }
-                            objGroup = reader[3];
-                            bLive = System.Convert.ToBoolean(reader[4]);
-                            bHide = System.Convert.ToBoolean(reader[6]);
+                                if (reader[0] != DBNull.Value)
+                                {
+                                    strName = System.Convert.ToString(reader[0]);
+                                }
+                                if (reader[1] != DBNull.Value)
+                                {
+                                    strGR_List_BracketSql = ",[GR_LIST]";
+                                    iGR_List = System.Convert.ToInt32(reader[1]);
+                                }
+                                if (reader[2] != DBNull.Value)
+                                {
+                                    strDLG_List_BracketSql = ",[DLG_ID]";
+                                    iDLG_List = System.Convert.ToInt32(reader[2]);
+                                }
+                                if (reader[5] != DBNull.Value)
+                                {
+                                    strNameFrench = System.Convert.ToString(reader[5]);
+                                }
+                                objGroup = reader[3];
+                                bLive = System.Convert.ToBoolean(reader[4]);
+                                bHide = System.Convert.ToBoolean(reader[6]);
 
-                            string strSql = "INSERT INTO [LIST] ([ID],[NAME]";
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                strSql += strGR_List_BracketSql;
+                                string strSql = "INSERT INTO [LIST] ([ID],[NAME]";
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    strSql += strGR_List_BracketSql;
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    strSql += strDLG_List_BracketSql;
+                                }
+                                strSql += ",[GROUPS],[LIVE],[NAME_FRA],[HIDE]) VALUES (@ID,@NAME";
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    strSql += ",@GR_LIST";
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    strSql += ",@DLG_ID";
+                                }
+                                strSql += ",@GROUPS,@LIVE,@NAME_FRA,@HIDE);";
+                                System.Data.OleDb.OleDbCommand objCommandSite = new System.Data.OleDb.OleDbCommand(strSql, connSiteEditor);
+                                objCommandSite.Parameters.AddWithValue("@ID", item.Key);
+                                objCommandSite.Parameters.AddWithValue("@NAME", strName);
+                                if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
+                                {
+                                    objCommandSite.Parameters.AddWithValue("@GR_LIST", iGR_List);
+                                }
+                                if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
+                                {
+                                    objCommandSite.Parameters.AddWithValue("@DLG_ID", iDLG_List);
+                                }
+                                objCommandSite.Parameters.AddWithValue("@GROUPS", objGroup);
+                                objCommandSite.Parameters.AddWithValue("@LIVE", bLive);
+                                objCommandSite.Parameters.AddWithValue("@NAME_FRA", strNameFrench);
+                                objCommandSite.Parameters.AddWithValue("@HIDE", bHide);
+                                objCommandSite.ExecuteNonQuery();
                             }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                strSql += strDLG_List_BracketSql;
-                            }
-                            strSql += ",[GROUPS],[LIVE],[NAME_FRA],[HIDE]) VALUES (@ID,@NAME";
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                strSql += ",@GR_LIST";
-                            }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                strSql += ",@DLG_ID";
-                            }
-                            strSql += ",@GROUPS,@LIVE,@NAME_FRA,@HIDE);";
-                            System.Data.OleDb.OleDbCommand objCommandSite = new System.Data.OleDb.OleDbCommand(strSql, connSiteEditor);
-                            // @ID comes first here because ID is the first column of the INSERT
-                            // list.
-                            objCommandSite.Parameters.AddWithValue("@ID", item.Key);
-                            objCommandSite.Parameters.AddWithValue("@NAME", strName);
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                objCommandSite.Parameters.AddWithValue("@GR_LIST", iGR_List);
-                            }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                objCommandSite.Parameters.AddWithValue("@DLG_ID", iDLG_List);
-                            }
-                            objCommandSite.Parameters.AddWithValue("@GROUPS", objGroup);
-                            objCommandSite.Parameters.AddWithValue("@LIVE", bLive);
-                            objCommandSite.Parameters.AddWithValue("@NAME_FRA", strNameFrench);
-                            objCommandSite.Parameters.AddWithValue("@HIDE", bHide);
-                            objCommandSite.ExecuteNonQuery();
-                        }
 
-                        if (reader != null)
-                        {
-                            reader.Close();
+                            if (reader != null)
+                            {
+                                reader.Close();
+                            }
                         }
                     }
-                    else if ((doLists.m_bDefault == false) && (doLists.m_bSite == true))
+
+                    // This runs after any REPLACE or REFRESH copy, so the HIDE set here overrides the
+                    // HIDE just copied from the default. A list is hidden when its linked property's
+                    // ENABLE is 0. VISABLE 5 with DO_ENABLE REF 5, ENABLE 0 sets HIDE true; ENABLE 1
+                    // sets it false. When there is no DO_ENABLE row for the REF, HIDE stays as it is.
+                    if (doLists.m_iVisable > 0)
                     {
-                        // Only the site's LIST row is deleted. Its DO_LISTS row, with LIST_ID set
-                        // and DEFAULT_ID 0, is removed by UpdateDoLists on the next sync, once the
-                        // list is gone from both files.
-                        System.Data.OleDb.OleDbCommand objCommand = new System.Data.OleDb.OleDbCommand(
-                            "DELETE FROM LIST WHERE ID = @ID;", connSiteEditor);
-                        objCommand.Parameters.AddWithValue("@ID", item.Key);
-                        objCommand.ExecuteNonQuery();
+                        System.Data.OleDb.OleDbCommand objCommandProperty = new System.Data.OleDb.OleDbCommand(
+                            "SELECT [ENABLE] FROM [DO_ENABLE] WHERE [REF] = @VISABLE;", connProperty);
+                        objCommandProperty.Parameters.AddWithValue("@VISABLE", doLists.m_iVisable);
+                        readerDefaultEditor = objCommandProperty.ExecuteReader();
+                        if ((readerDefaultEditor != null) && (readerDefaultEditor.HasRows == true))
+                        {
+                            while (readerDefaultEditor.Read() == true)
+                            {
+                                System.Data.OleDb.OleDbCommand objCommandList = new System.Data.OleDb.OleDbCommand(
+                                    "UPDATE [LIST] SET [HIDE]=@HIDE WHERE ID=@ID;", connSiteEditor);
+                                bool bVisable = false;
+                                if (Convert.ToInt32(readerDefaultEditor[0]) == 0)
+                                {
+                                    bVisable = true;
+                                }
+                                else
+                                {
+                                    bVisable = false;
+                                }
+                                objCommandList.Parameters.AddWithValue("@HIDE", bVisable);
+                                objCommandList.Parameters.AddWithValue("@ID", item.Key);
+                                objCommandList.ExecuteNonQuery();
+
+                                // Only the first matching DO_ENABLE row is used.
+                                break;
+                            }
+                        }
+
+                        // The reader is closed on each pass, before the next one opens on this
+                        // connection.
+                        if (readerDefaultEditor != null)
+                        {
+                            readerDefaultEditor.Close();
+                            readerDefaultEditor = null;
+                        }
                     }
                 }
-                else if (doLists.m_bRefresh == true)
+
+                // A DO_LISTS that could not be read leaves nothing to write, and is a failure.
+                bRet = string.IsNullOrEmpty(strError);
+            }
+            catch (Exception ex)
+            {
+                strError = ex.Message;
+            }
+            finally
+            {
+                if (readerDefaultEditor != null)
                 {
-                    // REFRESH only adds lists the site lacks; lists already in the site's
-                    // Editor.mdb are left untouched.
-                    if ((doLists.m_bDefault == true) && (doLists.m_bSite == false))
-                    {
-                        System.Data.OleDb.OleDbCommand objCommandDefault = new System.Data.OleDb.OleDbCommand(
-                            "SELECT TOP 1 [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST] WHERE ID = @ID;", connDefaultEditor);
-                        objCommandDefault.Parameters.AddWithValue("@ID", item.Key);
-                        System.Data.OleDb.OleDbDataReader reader = objCommandDefault.ExecuteReader();
-                        if ((reader != null) && (reader.HasRows == true) && (reader.Read() == true))
-                        {
-                            //SELECT [NAME], [GR_LIST], [DLG_ID], [GROUPS], [LIVE], [NAME_FRA], [HIDE] FROM [LIST]
-                            string strName = "";
-                            string strNameFrench = "";
-                            string strGR_List_BracketSql = "";
-                            string strDLG_List_BracketSql = "";
-                            object objGroup = null;
-                            int iGR_List = 0;
-                            int iDLG_List = 0;
-                            bool bLive = false;
-                            bool bHide = false;
-
-                            if (reader[0] != DBNull.Value)
-                            {
-                                strName = System.Convert.ToString(reader[0]);
-                            }
-                            if (reader[1] != DBNull.Value)
-                            {
-                                strGR_List_BracketSql = ",[GR_LIST]";
-                                iGR_List = System.Convert.ToInt32(reader[1]);
-                            }
-                            if (reader[2] != DBNull.Value)
-                            {
-                                strDLG_List_BracketSql = ",[DLG_ID]";
-                                iDLG_List = System.Convert.ToInt32(reader[2]);
-                            }
-                            if (reader[5] != DBNull.Value)
-                            {
-                                strNameFrench = System.Convert.ToString(reader[5]);
-                            }
-                            objGroup = reader[3];
-                            bLive = System.Convert.ToBoolean(reader[4]);
-                            bHide = System.Convert.ToBoolean(reader[6]);
-
-                            string strSql = "INSERT INTO [LIST] ([ID],[NAME]";
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                strSql += strGR_List_BracketSql;
-                            }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                strSql += strDLG_List_BracketSql;
-                            }
-                            strSql += ",[GROUPS],[LIVE],[NAME_FRA],[HIDE]) VALUES (@ID,@NAME";
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                strSql += ",@GR_LIST";
-                            }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                strSql += ",@DLG_ID";
-                            }
-                            strSql += ",@GROUPS,@LIVE,@NAME_FRA,@HIDE);";
-                            System.Data.OleDb.OleDbCommand objCommandSite = new System.Data.OleDb.OleDbCommand(strSql, connSiteEditor);
-                            objCommandSite.Parameters.AddWithValue("@ID", item.Key);
-                            objCommandSite.Parameters.AddWithValue("@NAME", strName);
-                            if (string.IsNullOrEmpty(strGR_List_BracketSql) == false)
-                            {
-                                objCommandSite.Parameters.AddWithValue("@GR_LIST", iGR_List);
-                            }
-                            if (string.IsNullOrEmpty(strDLG_List_BracketSql) == false)
-                            {
-                                objCommandSite.Parameters.AddWithValue("@DLG_ID", iDLG_List);
-                            }
-                            objCommandSite.Parameters.AddWithValue("@GROUPS", objGroup);
-                            objCommandSite.Parameters.AddWithValue("@LIVE", bLive);
-                            objCommandSite.Parameters.AddWithValue("@NAME_FRA", strNameFrench);
-                            objCommandSite.Parameters.AddWithValue("@HIDE", bHide);
-                            objCommandSite.ExecuteNonQuery();
-                        }
-
-                        if (reader != null)
-                        {
-                            reader.Close();
-                        }
-                    }
+                    readerDefaultEditor.Close();
                 }
 
-                // This runs after any REPLACE or REFRESH copy, so the HIDE set here overrides the
-                // HIDE just copied from the default. A list is hidden when its linked property's
-                // ENABLE is 0. VISABLE 5 with DO_ENABLE REF 5, ENABLE 0 sets HIDE true; ENABLE 1
-                // sets it false. When there is no DO_ENABLE row for the REF, HIDE stays as it is.
-                if (doLists.m_iVisable > 0)
+                if (connProperty != null)
                 {
-                    System.Data.OleDb.OleDbCommand objCommandProperty = new System.Data.OleDb.OleDbCommand(
-                        "SELECT [ENABLE] FROM [DO_ENABLE] WHERE [REF] = @VISABLE;", connProperty);
-                    objCommandProperty.Parameters.AddWithValue("@VISABLE", doLists.m_iVisable);
-                    readerDefaultEditor = objCommandProperty.ExecuteReader();
-                    if ((readerDefaultEditor != null) && (readerDefaultEditor.HasRows == true))
-                    {
-                        while (readerDefaultEditor.Read() == true)
-                        {
-                            System.Data.OleDb.OleDbCommand objCommandList = new System.Data.OleDb.OleDbCommand(
-                                "UPDATE [LIST] SET [HIDE]=@HIDE WHERE ID=@ID;", connSiteEditor);
-                            bool bVisable = false;
-                            if (Convert.ToInt32(readerDefaultEditor[0]) == 0)
-                            {
-                                bVisable = true;
-                            }
-                            else
-                            {
-                                bVisable = false;
-                            }
-                            objCommandList.Parameters.AddWithValue("@HIDE", bVisable);
-                            objCommandList.Parameters.AddWithValue("@ID", item.Key);
-                            objCommandList.ExecuteNonQuery();
-
-                            // Only the first matching DO_ENABLE row is used.
-                            break;
-                        }
-                    }
+                    connProperty.Close();
                 }
-            }
 
-            bool bRet = true;
+                if (connDefaultEditor != null)
+                {
+                    connDefaultEditor.Close();
+                }
 
-            if (connProperty != null)
-            {
-                connProperty.Close();
-            }
-
-            if (connDefaultEditor != null)
-            {
-                connDefaultEditor.Close();
-            }
-
-            if (connSiteEditor != null)
-            {
-                connSiteEditor.Close();
+                if (connSiteEditor != null)
+                {
+                    connSiteEditor.Close();
+                }
             }
 
             dcDoLists.Clear();

@@ -86,6 +86,34 @@ namespace DrareNix.Tests
 
                 Assert.False((bool)Site.Call(form, "UpdateSiteDisplayAndQuantity", objArgs));
                 Assert.Contains("TABLES", (string)objArgs[4]);
+
+                // A DO_ENABLE that cannot be read is a failure too, not a success with nothing written.
+                Site.Execute(Site.WIZARD_SITE, "DROP TABLE DO_ENABLE");
+                objArgs = new object[] { Site.WIZARD, Site.WIZARD_SITE, Site.DATABASE, Site.EDITOR, null };
+                Assert.False((bool)Site.Call(form, "UpdateSiteDisplayAndQuantity", objArgs));
+                Assert.Contains("DO_ENABLE", (string)objArgs[4]);
+            }
+        }
+
+        // A write that fails, here a list the site got after the sync, or a DO_LISTS that cannot
+        // be read, gives false with its message.
+        [Fact]
+        public void SiteListFailsWithTheMessageOfAFailedWriteOrRead()
+        {
+            using (new Site())
+            using (MainForm form = new MainForm())
+            {
+                Site.Execute(Site.EDITOR, "INSERT INTO LIST (ID, NAME, GR_LIST, LIVE) VALUES (12, 'Routes', 3, 1)");
+                Site.Execute(Site.WIZARD_SITE, "UPDATE DO_LISTS SET REPLACE = 1 WHERE ID = 12");
+                object[] objArgs = { Site.WIZARD_SITE, Site.DEFAULT_EDITOR, Site.EDITOR, null };
+
+                Assert.False((bool)Site.Call(form, "UpdateSiteList", objArgs));
+                Assert.Contains("LIST.ID", (string)objArgs[3]);
+
+                Site.Execute(Site.WIZARD_SITE, "DROP TABLE DO_LISTS");
+                objArgs = new object[] { Site.WIZARD_SITE, Site.DEFAULT_EDITOR, Site.EDITOR, null };
+                Assert.False((bool)Site.Call(form, "UpdateSiteList", objArgs));
+                Assert.Contains("DO_LISTS", (string)objArgs[3]);
             }
         }
     }
