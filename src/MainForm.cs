@@ -600,7 +600,7 @@ namespace DrareNix
             bool bRet = false;
 
             //Table in the Editor.mdb files
-            string strEditorSTable = "LIST";
+            string strEditorTable = "LIST";
 
             //Table in DB_Wizard_SITE.mdb
             string strSiteListTable = "DO_LISTS";
@@ -620,7 +620,7 @@ namespace DrareNix
 
                 // The site pass runs first so its names take precedence. The default pass below
                 // only fills names that are still empty.
-                string strSql = "SELECT [ID], [NAME], [GR_LIST] FROM " + strEditorSTable + " ORDER BY [ID] ASC";
+                string strSql = "SELECT [ID], [NAME], [GR_LIST] FROM " + strEditorTable + " ORDER BY [ID] ASC";
                 System.Data.OleDb.OleDbCommand objCommand = new System.Data.OleDb.OleDbCommand(strSql, connEditorS);
                 readerEditorS = objCommand.ExecuteReader();
                 if ((readerEditorS != null) && (readerEditorS.HasRows == true))
@@ -708,8 +708,8 @@ namespace DrareNix
                 connProperty.Open();
 
                 // This is the same LIST query as the site pass, run against the default
-                // Editor.mdb. strEditorSTable names a table present in both files.
-                string strSql = "SELECT [ID], [NAME], [GR_LIST] FROM " + strEditorSTable + " ORDER BY [ID] ASC";
+                // Editor.mdb.
+                string strSql = "SELECT [ID], [NAME], [GR_LIST] FROM " + strEditorTable + " ORDER BY [ID] ASC";
                 System.Data.OleDb.OleDbCommand objCommand = new System.Data.OleDb.OleDbCommand(strSql, connEditorD);
                 readerEditorD = objCommand.ExecuteReader();
                 if ((readerEditorD != null) && (readerEditorD.HasRows == true))
@@ -1129,9 +1129,9 @@ namespace DrareNix
             string strPropertyTable = "T_PROPERTIES";
             string strDisplayTable = "T_DISPLAY";
             string strQuantityTable = "T_QUANTITY";
-            string strEditorTable = "T_LIST";
-            string strSiteTable1 = "DO_ENABLE";
-            string strSiteTable2 = "DO_LISTS";
+            string strListTable = "T_LIST";
+            string strSiteEnableTable = "DO_ENABLE";
+            string strSiteListTable = "DO_LISTS";
             bool bIssue = false;
 
             strEditorSFilePathAndName = this.GetEditorSFilePathAndName();
@@ -1139,7 +1139,7 @@ namespace DrareNix
             if ((this.IsAccessTableExists(strDbWizardFilePathAndName, strPropertyTable, out strError) == false) ||
                 (this.IsAccessTableExists(strDbWizardFilePathAndName, strDisplayTable, out strError) == false) ||
                 (this.IsAccessTableExists(strDbWizardFilePathAndName, strQuantityTable, out strError) == false) ||
-                (this.IsAccessTableExists(strDbWizardFilePathAndName, strEditorTable, out strError) == false))
+                (this.IsAccessTableExists(strDbWizardFilePathAndName, strListTable, out strError) == false))
             {
                 bIssue = true;
             }
@@ -1147,8 +1147,8 @@ namespace DrareNix
             {
                 // && makes CreateAccessTable run only when the table is missing, and its result
                 // replaces the check's message in strError.
-                if ((this.IsAccessTableExists(strDbWizardSiteFilePathAndName, strSiteTable1, out strError) == false) &&
-                    (this.CreateAccessTable(strDbWizardSiteFilePathAndName, strSiteTable1, out strError) == false))
+                if ((this.IsAccessTableExists(strDbWizardSiteFilePathAndName, strSiteEnableTable, out strError) == false) &&
+                    (this.CreateAccessTable(strDbWizardSiteFilePathAndName, strSiteEnableTable, out strError) == false))
                 {
                     bIssue = true;
                 }
@@ -1161,8 +1161,8 @@ namespace DrareNix
                     bIssue = true;
                 }
 
-                if ((bIssue == false) && (this.IsAccessTableExists(strDbWizardSiteFilePathAndName, strSiteTable2, out strError) == false) &&
-                    (this.CreateAccessTable(strDbWizardSiteFilePathAndName, strSiteTable2, out strError) == false))
+                if ((bIssue == false) && (this.IsAccessTableExists(strDbWizardSiteFilePathAndName, strSiteListTable, out strError) == false) &&
+                    (this.CreateAccessTable(strDbWizardSiteFilePathAndName, strSiteListTable, out strError) == false))
                 {
                     bIssue = true;
                 }
@@ -1297,10 +1297,10 @@ namespace DrareNix
                         // mapped to ["A","B"].
                         if (dcTDisplay.ContainsKey(iProperty) == false)
                         {
-                            IList<string> strField = new List<string>();
-                            strField.Add(strFieldID);
+                            IList<string> listFieldID = new List<string>();
+                            listFieldID.Add(strFieldID);
 
-                            dcTDisplay.Add(iProperty, strField);
+                            dcTDisplay.Add(iProperty, listFieldID);
                         }
                         else
                         {
@@ -1360,10 +1360,10 @@ namespace DrareNix
 
                         if (dcTQuantity.ContainsKey(iProperty) == false)
                         {
-                            IList<string> strField = new List<string>();
-                            strField.Add(strTableID);
+                            IList<string> listTableID = new List<string>();
+                            listTableID.Add(strTableID);
 
-                            dcTQuantity.Add(iProperty, strField);
+                            dcTQuantity.Add(iProperty, listTableID);
                         }
                         else
                         {
@@ -1645,7 +1645,7 @@ namespace DrareNix
                 "Provider=Microsoft.Jet.OLEDB.4.0;Data source=" + strEditorDFilePathAndName);
             System.Data.OleDb.OleDbConnection connSiteEditor = new System.Data.OleDb.OleDbConnection(
                 "Provider=Microsoft.Jet.OLEDB.4.0;Data source=" + strEditorSFilePathAndName);
-            System.Data.OleDb.OleDbDataReader readerDefaultEditor = null;
+            System.Data.OleDb.OleDbDataReader readerProperty = null;
 
             bool bRet = false;
 
@@ -1949,23 +1949,23 @@ namespace DrareNix
                         System.Data.OleDb.OleDbCommand objCommandProperty = new System.Data.OleDb.OleDbCommand(
                             "SELECT [ENABLE] FROM [DO_ENABLE] WHERE [REF] = @VISABLE;", connProperty);
                         objCommandProperty.Parameters.AddWithValue("@VISABLE", doLists.m_iVisable);
-                        readerDefaultEditor = objCommandProperty.ExecuteReader();
-                        if ((readerDefaultEditor != null) && (readerDefaultEditor.HasRows == true))
+                        readerProperty = objCommandProperty.ExecuteReader();
+                        if ((readerProperty != null) && (readerProperty.HasRows == true))
                         {
-                            while (readerDefaultEditor.Read() == true)
+                            while (readerProperty.Read() == true)
                             {
                                 System.Data.OleDb.OleDbCommand objCommandList = new System.Data.OleDb.OleDbCommand(
                                     "UPDATE [LIST] SET [HIDE]=@HIDE WHERE ID=@ID;", connSiteEditor);
-                                bool bVisable = false;
-                                if (Convert.ToInt32(readerDefaultEditor[0]) == 0)
+                                bool bHide = false;
+                                if (Convert.ToInt32(readerProperty[0]) == 0)
                                 {
-                                    bVisable = true;
+                                    bHide = true;
                                 }
                                 else
                                 {
-                                    bVisable = false;
+                                    bHide = false;
                                 }
-                                objCommandList.Parameters.AddWithValue("@HIDE", bVisable);
+                                objCommandList.Parameters.AddWithValue("@HIDE", bHide);
                                 objCommandList.Parameters.AddWithValue("@ID", item.Key);
                                 objCommandList.ExecuteNonQuery();
 
@@ -1976,10 +1976,10 @@ namespace DrareNix
 
                         // The reader is closed on each pass, before the next one opens on this
                         // connection.
-                        if (readerDefaultEditor != null)
+                        if (readerProperty != null)
                         {
-                            readerDefaultEditor.Close();
-                            readerDefaultEditor = null;
+                            readerProperty.Close();
+                            readerProperty = null;
                         }
                     }
                 }
@@ -1993,9 +1993,9 @@ namespace DrareNix
             }
             finally
             {
-                if (readerDefaultEditor != null)
+                if (readerProperty != null)
                 {
-                    readerDefaultEditor.Close();
+                    readerProperty.Close();
                 }
 
                 if (connProperty != null)
