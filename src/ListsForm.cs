@@ -35,7 +35,7 @@ namespace DrareNix
             dataGridViewComboBoxVISABLE.DisplayMember = "DESCR";
             dataGridViewComboBoxVISABLE.ValueMember = "REF";
 
-            ((System.ComponentModel.ISupportInitialize)dtProperties).EndInit();
+            dtProperties.EndInit();
         }
 
         private void dO_LISTSBindingNavigatorSaveItem_Click(object sender, EventArgs e)
@@ -152,7 +152,7 @@ namespace DrareNix
                 // The BeginInit below is paired with the EndInit in InitializeCustom, which runs
                 // after the combo is bound.
                 dtProperties = new DataTable();
-                ((System.ComponentModel.ISupportInitialize)dtProperties).BeginInit();
+                dtProperties.BeginInit();
                 dtProperties.TableName = "T_PROPERTIES";
                 dtProperties.Columns.Add("REF", typeof(Int32));
                 dtProperties.Columns.Add("DESCR", typeof(string));

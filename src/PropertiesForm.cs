@@ -62,7 +62,7 @@ namespace DrareNix
             // Datatable to be the DataSource for the [ENABLE] combobox column ;)
             //..................................................
             this.dtEnableStatus = new DataTable();
-            ((System.ComponentModel.ISupportInitialize)(this.dtEnableStatus)).BeginInit();
+            this.dtEnableStatus.BeginInit();
             this.dtEnableStatus.TableName = "T_ENABLE_STATUS";
             this.dtEnableStatus.Columns.Add("ID", typeof(int));
             this.dtEnableStatus.Columns.Add("STATUS", typeof(string));
@@ -77,7 +77,7 @@ namespace DrareNix
             this.dataGridViewComboBoxENABLE.DataSource = this.dtEnableStatus;
             this.dataGridViewComboBoxENABLE.DisplayMember = "STATUS";
             this.dataGridViewComboBoxENABLE.ValueMember = "ID";
-            ((System.ComponentModel.ISupportInitialize)(this.dtEnableStatus)).EndInit();
+            this.dtEnableStatus.EndInit();
             //..................................................
 
             // Datatable to be the DataSource for the TOOLTIP values ;)
@@ -88,7 +88,7 @@ namespace DrareNix
             // program folder.
             if (GenerateDataTables("DB_Wizard.mdb", out strError) == false)
                 System.Windows.Forms.MessageBox.Show(strError);
-            ((System.ComponentModel.ISupportInitialize)(this.dtToolTips)).EndInit();
+            this.dtToolTips.EndInit();
            
             //..................................................
         }
@@ -161,7 +161,7 @@ namespace DrareNix
 
                 // T_TOOLTIPS : [REF]/[POPUP]
                 this.dtToolTips = new DataTable();
-                ((System.ComponentModel.ISupportInitialize)(this.dtToolTips)).BeginInit();
+                this.dtToolTips.BeginInit();
                 this.dtToolTips.TableName = "T_TOOLTIPS";
                 this.dtToolTips.Columns.Add("REF", typeof(int));
                 this.dtToolTips.Columns.Add("POPUP", typeof(string));
