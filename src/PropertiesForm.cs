@@ -232,10 +232,10 @@ namespace DrareNix
                 if (this.dtToolTips != null)
                 {
                     // Query
-                    DataRow[] drPlaces = this.dtToolTips.Select("REF='" + iRef.ToString() + "'");
+                    DataRow[] drToolTips = this.dtToolTips.Select("REF='" + iRef.ToString() + "'");
                     // Is there actual data in the datatable?
-                    if ((drPlaces != null) && (drPlaces.Count() > 0) && (string.IsNullOrEmpty(drPlaces[0]["POPUP"].ToString()) == false))
-                        strToolTip = drPlaces[0]["POPUP"].ToString();
+                    if ((drToolTips != null) && (drToolTips.Count() > 0) && (string.IsNullOrEmpty(drToolTips[0]["POPUP"].ToString()) == false))
+                        strToolTip = drToolTips[0]["POPUP"].ToString();
                 }
                 else
                     strError = "The internal TOOLTIP datable was not created, on account of a faulty or corrupted DB_Wizard.mdb!  Please contact Solnovan for assistance.";
